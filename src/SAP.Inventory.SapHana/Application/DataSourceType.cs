@@ -1,0 +1,8 @@
+namespace SAP.Inventory.Application
+{
+    public enum DataSourceType
+    {
+        SapHana,
+        MsSql
+    }
+}
