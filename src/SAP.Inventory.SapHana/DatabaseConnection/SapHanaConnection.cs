@@ -58,7 +58,8 @@ namespace SAP.Inventory.DatabaseConnection
                 throw new ConnectionManagerException("Encountered exception while reading records", ex);
             }
 
-            Logger.Verbose("SAP HANA: ReadRecords End."); if (dataSet != null && dataSet.Tables.Count > 0)
+            Logger.Verbose("SAP HANA: ReadRecords End.");
+            if (dataSet != null && dataSet.Tables.Count > 0)
             {
                 return dataSet.Tables[0];
             }
